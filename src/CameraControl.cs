@@ -20,8 +20,8 @@ public class CameraControl : MonoBehaviour
 	void OnGUI(){  
 		GUI.DrawTexture (new Rect (0,0,Screen.width,Screen.height), background);
 		// An invisible full-screen button catches touches over the drawn background; the drag
-		// logic runs only on the GUI events where it reports a click.
-		if(GUI.Button(new Rect(0,0,Screen.width,Screen.height),string.Empty,GUIStyle.none))
+		// logic runs in each frame in which it is held.
+		if(GUI.RepeatButton(new Rect(0,0,Screen.width,Screen.height),string.Empty,GUIStyle.none))
 		{
 			if (Input.GetMouseButtonDown(0)) {
 				hit_position = Input.mousePosition;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class MobileCarController : CarController 
+public class MobileCarController : AxisCarController 
 {
 	public string throttleAxis="Throttle";
 	public string brakeAxis="Brake";
