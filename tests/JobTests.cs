@@ -115,6 +115,7 @@ public class JobTests
 			}
 			Assert.Equal(yukseklik, cam.yukseklik);
 		}
+		Assert.DoesNotContain(Host.log, line => line.StartsWith("CameraControl."));
 	}
 
 	[Theory]
