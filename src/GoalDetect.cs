@@ -109,7 +109,16 @@ public class GoalDetect : MonoBehaviour
 					aktif=false;
 				}
 				TrailerConnectText.SetActive(false);
+				yuzde=0;
 			}
+		}
+	}
+
+	void OnTriggerExit(Collider c)
+	{
+		if(c.tag=="TruckWithTrailer")
+		{
+			yuzde=0;
 		}
 	}
 	
@@ -122,8 +131,8 @@ public class GoalDetect : MonoBehaviour
 	
 	void Success()
 	{
-		// yuzde holds the value from the latest stay event. If the truck drifted off, timeout
-		// resets so that a new 2-second check can start.
+		// yuzde holds the value from the latest stay event, or 0 once the trailer has left. If the
+		// truck drifted off, timeout resets so that a new 2-second check can start.
 		if(yuzde ==100)
 		{
 			success=true;

@@ -173,6 +173,14 @@ public class JobTests
 		Assert.True(Shown("GoalPercentage") && !Shown("SuccessMenu"));
 		Stay(70, 0.02f);
 		Assert.False(Shown("GoalPercentage"));
+		// Full score, then out of the bounds or out of the trigger, for the rest of the 2 seconds.
+		foreach (var leave in new System.Action[] { () => Stay(70, 0.02f), () => Send("Goal", "OnTriggerExit", "Trailer") })
+		{
+			Stay(60.5f, 0.02f);
+			leave();
+			Frames(105);
+			Assert.False(Shown("SuccessMenu"));
+		}
 		Stay(60.5f, 2.1f);
 		Assert.True(Shown("SuccessMenu"));
 	}
