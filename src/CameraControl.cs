@@ -66,8 +66,7 @@ public class CameraControl : MonoBehaviour
 			// Distance eases toward 18 minus yukseklik: yukseklik 0 aims for 18, and yukseklik 17
 			// aims for 1.
 			float targetValue=18-cam.yukseklik;
-			float nearValue=Mathf.SmoothDamp(cam.distance,targetValue,ref yVelocity,smoothTime);
-			cam.distance=nearValue;
+			cam.distance=Mathf.SmoothDamp(cam.distance,targetValue,ref yVelocity,smoothTime);
 		}
 	}
 }

@@ -89,8 +89,7 @@ public class GoalDetect : MonoBehaviour
 							// The percentage is 100 minus the truncated squared distance: 30.7
 							// gives 70, or slider 0.7. Squared distances of 100 or more give 0 or
 							// less.
-							var res=(int)((dist < 0 ? (dist-1) : dist));
-							yuzde=100-res;
+							yuzde=100-(int)dist;
 							Progress.GetComponent<UISlider>().value=yuzde/100f;
 						}
 					}

@@ -9,7 +9,7 @@ public class LoadCity : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		Object cityPrefab = Instantiate(Resources.Load ("Sehir"), new Vector3(x,y,z), new Quaternion(0,0,0,0));
+		Instantiate(Resources.Load ("Sehir"), new Vector3(x,y,z), new Quaternion(0,0,0,0));
 		if (CrashMenu == null) 
 		{
 			CrashMenu = GameObject.FindGameObjectWithTag("CrashMenu");	
