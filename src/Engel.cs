@@ -24,7 +24,7 @@ public class Engel : MonoBehaviour
 				// MenuScript's Continue sets it back.
 				cam.cullingMask &= ~(1 << LayerMask.NameToLayer("Ignore Camera"));
 				CrashMenu.SetActive(true);
-				GameObject.Find("UIMenus/Camera").gameObject.GetComponent<TweenRotation>().enabled=true;
+				GameObject.Find("UIMenus/Camera").GetComponent<TweenRotation>().enabled=true;
 			}
 			catch
 			{

@@ -185,7 +185,7 @@ public class GoalDetect : MonoBehaviour
 			cam.cullingMask &= ~(1 << LayerMask.NameToLayer("Ignore Camera"));
 
 			BasariMenu.SetActive(true);
-			GameObject.Find("UIMenus/Camera").gameObject.GetComponent<TweenRotation>().enabled=true;
+			GameObject.Find("UIMenus/Camera").GetComponent<TweenRotation>().enabled=true;
 			Time.timeScale=0;	
 		}
 		else

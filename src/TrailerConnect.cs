@@ -40,7 +40,7 @@ public class TrailerConnect : MonoBehaviour
 			
 			// Destroy takes effect at the end of the frame, so the lines below still run.
 			Destroy(gameObject);
-			GameObject.Find("GoalWay").gameObject.GetComponent<Waypoint>().DisplayStyle=Waypoint.Display.Normal;
+			GameObject.Find("GoalWay").GetComponent<Waypoint>().DisplayStyle=Waypoint.Display.Normal;
 			Destroy(GameObject.Find("TrailerWay"));
 		}
 	}
