@@ -1,13 +1,13 @@
-// One test a job, through the example's scenes, with input and messages sent as the host would.
+// One test per feature, through the example's scenes, with messages sent as the host would.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
-	public JobTests()
+	public GameTests()
 	{
 		Scenes.Register();
 		Host.Reset();
